@@ -4,7 +4,6 @@ using KeyLife.src;
 using KeyLife.win;
 using clip;
 using KeyLife.src.option.clip.win;
-using KeyLife.src.option.common.win;
 
 namespace KeyLife.win
 {
@@ -138,7 +137,7 @@ namespace KeyLife.win
          * リストビューで選択しているインデックスを取得
          * リストビューが未選択の場合はException
          */
-        private int getIndex()
+        public int getIndex()
         {
             int result;
             try
@@ -526,8 +525,12 @@ namespace KeyLife.win
 
         }
 
+        /*
+         * 指定したリストの色を変更色にする
+         */
         public void listChangeEditColor(int listNum)
         {
+            cliplistView.Items[listNum].ForeColor = System.Drawing.Color.Red;
         }
 
         /*
@@ -867,7 +870,17 @@ namespace KeyLife.win
 
         private void ファイルリストToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            // 開いているファイルの件名一覧を表示する
+            string readData = string.Empty;
+            using (FileInOutClip file = new FileInOutClip())
+            using (DataControl dataC = new DataControl())
+            {
+                if (file.StringRead(fileName, ref readData))
+                {
+                    readData = dataC.StrToSubjectList(readData);
+                }
+            }
+            DialogBox.showMsgBox(readData, DialogBox.MesgType.Info);
         }
         private void cliplistView_Click(object sender, EventArgs e)
         {
