@@ -256,7 +256,8 @@ namespace KeyLife.src
         public void CheckUseHotKey(KeyEventArgs e, out string key, out string modKey)
         {
             klHotKey hk = new klHotKey();
-            hk.ConvertKeyName(e.KeyCode, e.KeyValue, out key);
+            // KeyValueは修飾キーを含む実装(Mono)があるため、キーコードを渡す
+            hk.ConvertKeyName(e.KeyCode, (int)e.KeyCode, out key);
             hk.ConvertModKeyName(e.KeyData, out modKey);
         }
 
