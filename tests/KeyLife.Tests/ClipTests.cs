@@ -107,6 +107,10 @@ public class ClipTests : TestBase
         Select(cw, 1);
         Call(cw, "ListItemMoveUp");
         Assert.Equal(new[] { "apple", "pear" }, Subjects().Take(2));
+        // Ctrl+Up / Ctrl+Down reach the list's KeyDown instead of moving the focus.
+        PreviewKeyDownEventArgs ctrlDown = new PreviewKeyDownEventArgs(Keys.Down | Keys.Control);
+        Call(cw, "cliplistView_PreviewKeyDown", cw, ctrlDown);
+        Assert.True(ctrlDown.IsInputKey);
         Select(cw, 4);
         Call(cw, "ListItemMoveDown");
         Assert.Equal("fig", DataControl.clipList[5].sbj);

@@ -96,13 +96,18 @@ public class LauncherTests : TestBase
         MainWindow mw = new MainWindow();
         mw.Show();
         mw.Location = new Point(33, 44);
-        mw.Width = 500;
         Call(mw, "OnResizeEnd", EventArgs.Empty);
+        Assert.Equal("33,44", SettingFacade.nowSetInfo.posStr);
+        Assert.True(SettingFacade.nowSetInfo.randomPosition);
+
+        // Mono's X11 moves raise no ResizeEnd: closing keeps where the bar stands all the same.
+        mw.Location = new Point(55, 66);
+        mw.Width = 500;
         mw.Close();
 
-        Assert.Contains("Position=33,44", File.ReadAllText(SetFile));
+        Assert.Contains("Position=55,66", File.ReadAllText(SetFile));
         mw = new MainWindow();
-        Assert.Equal(new Point(33, 44), mw.Location);
+        Assert.Equal(new Point(55, 66), mw.Location);
         Assert.Equal(500, mw.Width);
     }
 

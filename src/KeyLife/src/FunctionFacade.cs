@@ -60,9 +60,19 @@ namespace KeyLife.src
         /// </summary>
         public void saveSettinInfo()
         {
+            // 移動・幅の変更の後にResizeEndが来ない環境(MonoのX11)でも、今の位置と幅を残す
+            SettingInfo si = SettingFacade.nowSetInfo;
+            if (mwobj.Location != new Point(si.posX, si.posY))
+            {
+                ChangePosition();
+            }
+            if (mwobj.Width != si.size)
+            {
+                ChangeSize();
+            }
             using (SettingFacade sf = new SettingFacade())
             {
-                sf.writeSetFile(SettingFacade.nowSetInfo);
+                sf.writeSetFile(si);
             }
         }
 
@@ -126,6 +136,20 @@ namespace KeyLife.src
                 path = cdf.getRunPathStr(path);
             }
 
+            if (!startPath(path))
+            {
+                return false;
+            }
+            mwobj.Hide();
+            return true;
+        }
+
+        /// <summary>
+        /// ファイル・フォルダ・プログラムを開く
+        /// 戻り値：false 開けなかった
+        /// </summary>
+        private bool startPath(string path)
+        {
             try
             {
                 Process.Start(path);
@@ -134,7 +158,6 @@ namespace KeyLife.src
             {
                 return false;
             }
-            mwobj.Hide();
             return true;
         }
 
@@ -167,11 +190,7 @@ namespace KeyLife.src
                     new ClipWindow().Show();
                     break;
                 case "-help":
-                    if (File.Exists(HELP_FILE))
-                    {
-                        Process.Start(HELP_FILE);
-                    }
-                    else
+                    if (!File.Exists(HELP_FILE) || !startPath(HELP_FILE))
                     {
                         mwobj.InputBox.Text = "の～へるぷふぁいる！！";
                         mwobj.setInputBox(Color.Red, Color.White);

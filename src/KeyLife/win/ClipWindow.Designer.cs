@@ -188,6 +188,7 @@ namespace KeyLife.win
             this.cliplistView.AfterLabelEdit += new System.Windows.Forms.LabelEditEventHandler(this.cliplistView_AfterLabelEdit);
             this.cliplistView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cliplistView_KeyDown);
             this.cliplistView.KeyUp += new System.Windows.Forms.KeyEventHandler(this.cliplistView_KeyUp);
+            this.cliplistView.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.cliplistView_PreviewKeyDown);
             this.cliplistView.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.cliplistView_ColumnClick);
             this.cliplistView.Click += new System.EventHandler(this.cliplistView_Click);
             // 

@@ -831,6 +831,15 @@ namespace KeyLife.win
 
         }
 
+        private void cliplistView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            // Ctrl+上下キーをフォーカス移動ではなく、リストの移動に使う(Monoでは入力キー扱いされない)
+            if (e.Control && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
+            {
+                e.IsInputKey = true;
+            }
+        }
+
         private void cliplistView_KeyUp(object sender, KeyEventArgs e)
         {
             // Arrow keys change the selection without firing Click, so the preview is refreshed on
