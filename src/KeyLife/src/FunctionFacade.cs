@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using KeyLife.src.lib;
+using KeyLife.src.set;
 using KeyLife.win;
 
 namespace KeyLife.src
@@ -96,7 +97,7 @@ namespace KeyLife.src
             {
                 SettingFacade.nowSetInfo.posStr = "Free";
                 SettingFacade.nowSetInfo.randomPosition = true;
-                new KeyLife.src.set.SetPosition(sf).setData(SettingFacade.nowSetInfo);
+                new SetPosition(sf).setData(SettingFacade.nowSetInfo);
             }
         }
 
@@ -108,7 +109,7 @@ namespace KeyLife.src
             using (SettingFacade sf = new SettingFacade())
             {
                 SettingFacade.nowSetInfo.sizeStr = mwobj.Width.ToString();
-                new KeyLife.src.set.SetSize(sf, DataCommon.DEF_SET_WIN_SIZE).setData(SettingFacade.nowSetInfo);
+                new SetSize(sf, DataCommon.DEF_SET_WIN_SIZE).setData(SettingFacade.nowSetInfo);
             }
         }
 
