@@ -57,21 +57,20 @@ public class SettingTests : TestBase
         string before = File.ReadAllText(SetFile);
         Func<SettingInfo> good = () => new SettingInfo { hotkeyStr = "Alt + 1", transStr = "80", posStr = "左上", colorStr = "FF" };
 
-        SettingInfo si = good();
-        si.hotkeyStr = "Ctrl + F1";
-        Assert.False(ff.ReflectSetInfo(si));
-        si = good();
-        si.transStr = "";
-        Assert.False(ff.ReflectSetInfo(si));
-        si = good();
-        si.transStr = "101";
-        Assert.False(ff.ReflectSetInfo(si));
-        si = good();
-        si.posStr = "";
-        Assert.False(ff.ReflectSetInfo(si));
-        si = good();
-        si.colorStr = "GG";
-        Assert.False(ff.ReflectSetInfo(si));
+        Action<SettingInfo>[] spoilers =
+        {
+            si => si.hotkeyStr = "Ctrl + F1",
+            si => si.transStr = "",
+            si => si.transStr = "101",
+            si => si.posStr = "",
+            si => si.colorStr = "GG",
+        };
+        foreach (Action<SettingInfo> spoil in spoilers)
+        {
+            SettingInfo si = good();
+            spoil(si);
+            Assert.False(ff.ReflectSetInfo(si));
+        }
 
         Assert.Equal(before, File.ReadAllText(SetFile));
         Assert.Equal(0.5, mw.Opacity, 2);
