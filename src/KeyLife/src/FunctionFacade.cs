@@ -127,17 +127,7 @@ namespace KeyLife.src
                 }
             }
 
-            string path;
-            using (ListManagement lm = new ListManagement())
-            {
-                path = lm.getPathByCommand(cmd);
-            }
-            using (CommonDataFormat cdf = new CommonDataFormat())
-            {
-                path = cdf.getRunPathStr(path);
-            }
-
-            if (!startPath(path))
+            if (!startPath(SearchCommandPathOnMainList(cmd)))
             {
                 return false;
             }

@@ -49,18 +49,17 @@ namespace KeyLife.src
             SettingInfo si = new SettingInfo();
             List<string> readData = new List<string>();
 
+            if (!File.Exists(SET_FILE))
+            {
+                string defData = string.Empty;
+                using (CommonDataFormat cdf = new CommonDataFormat())
+                {
+                    cdf.getDefSetDataFormat(ref defData);
+                }
+                writeFile(defData);
+            }
             using (FileInOut fio = new FileInOut())
             {
-                if (!File.Exists(SET_FILE))
-                {
-                    string defData = string.Empty;
-                    using (CommonDataFormat cdf = new CommonDataFormat())
-                    {
-                        cdf.getDefSetDataFormat(ref defData);
-                    }
-                    fio.fileCreate(SET_FILE);
-                    fio.overWriteData(SET_FILE, defData);
-                }
                 fio.readLineData(SET_FILE, ref readData);
             }
 
@@ -133,6 +132,15 @@ namespace KeyLife.src
             {
                 cdf.addSetDataFormat(si, ref writeData);
             }
+            writeFile(writeData);
+            nowSetInfo = si;
+        }
+
+        /// <summary>
+        /// 設定ファイルを上書きする(無ければ作成)
+        /// </summary>
+        private void writeFile(string writeData)
+        {
             using (FileInOut fio = new FileInOut())
             {
                 if (!File.Exists(SET_FILE))
@@ -141,7 +149,6 @@ namespace KeyLife.src
                 }
                 fio.overWriteData(SET_FILE, writeData);
             }
-            nowSetInfo = si;
         }
 
         /// <summary>
