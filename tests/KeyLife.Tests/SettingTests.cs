@@ -154,6 +154,9 @@ public class SettingTests : TestBase
 
         box.Text = "150";
         Assert.Equal("100", box.Text);
+        // A pasted number too large for int is held to 100 as well.
+        box.Text = "12345678901";
+        Assert.Equal("100", box.Text);
         box.Text = string.Empty;
         Call(sw, "OpacityTxt_Leave", box, EventArgs.Empty);
         Assert.Equal("0", box.Text);

@@ -228,7 +228,7 @@ namespace KeyLife.src
 
             //ファイル名に使用出来ない文字の正規表現
             //[\\/:*?\"<>|]  \ / : * ? ' < > |
-            Regex regexStr = new Regex("[\\\\/:*<>|]");
+            Regex regexStr = new Regex("[\\\\/:*?<>|]");
 
             if (string.Empty.Equals(inStr) || regexStr.IsMatch(inStr))
             {
@@ -260,12 +260,13 @@ namespace KeyLife.src
                     return inStr;
                 }
 
-                // Digit-only text too large for int makes int.Parse throw here.
-                if (max < int.Parse(inStr))
+                // Digit-only text too large for int does not parse, and is held to max.
+                int num;
+                if (!int.TryParse(inStr, out num) || max < num)
                 {
                     inStr = max.ToString();
                 }
-                else if (min > int.Parse(inStr))
+                else if (min > num)
                 {
                     inStr = min.ToString();
                 }

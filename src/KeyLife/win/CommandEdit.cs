@@ -70,8 +70,12 @@ namespace KeyLife.win
 
         private void CommandEdit_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Runs on every close, including the Close called from MemClear in change mode.
-            MemClear();
+            // Change mode is already closing here, and its MemClear would call Close again, so
+            // only add mode runs MemClear.
+            if (AddOK.Name != "ChgOK")
+            {
+                MemClear();
+            }
         }
 
         // 登録ボタン押下時の動作
