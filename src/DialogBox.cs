@@ -51,6 +51,7 @@ class DialogBox : IDisposable
             //選択された「ファイル名」を表示する
             rc = sfdg.FileName;
         }
+        sfdg.Dispose();
 
         return rc;
     }
@@ -93,6 +94,7 @@ class DialogBox : IDisposable
             //取得したファイル名をメンバに設定
             rc = ofdg.FileName;
         }
+        ofdg.Dispose();
 
         return rc;
     }

@@ -158,8 +158,9 @@ namespace KeyLife.win
 
         /*
          * 選択しているリストの項目をクリップボードにコピーする
+         * 戻り値：false 未選択
          */
-        private void pasteClipBoard()
+        private bool pasteClipBoard()
         {
             int index;
             string cont = string.Empty;
@@ -171,7 +172,7 @@ namespace KeyLife.win
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + "\r\n" + "項目を選択してください。");
-                return;
+                return false;
             }
 
             // A slot whose subject is empty is treated as unused, so the clipboard is left
@@ -186,6 +187,7 @@ namespace KeyLife.win
                 // The second argument keeps the text on the clipboard after the application exits.
                 System.Windows.Forms.Clipboard.SetDataObject(cont, true);
             }
+            return true;
         }
 
         /*
@@ -789,8 +791,11 @@ namespace KeyLife.win
          */
         private void DataGet_btn_Click(object sender, EventArgs e)
         {
-            this.pasteClipBoard();
-            this.MemClear();
+            // 未選択ならば、選択できるようにウインドウを残す
+            if (this.pasteClipBoard())
+            {
+                this.MemClear();
+            }
         }
 
         /*
@@ -798,11 +803,14 @@ namespace KeyLife.win
          */
         private void cliplistView_KeyDown(object sender, KeyEventArgs e)
         {
-            // Return copies the slot and then closes the window through MemClear.
+            // Return copies the slot and then closes the window through MemClear; with no slot
+            // selected the window stays open.
             if (e.KeyCode == Keys.Return)
             {
-                this.pasteClipBoard();
-                this.MemClear();
+                if (this.pasteClipBoard())
+                {
+                    this.MemClear();
+                }
                 return;
             }
             if (e.KeyCode == Keys.V && 

@@ -199,6 +199,7 @@ namespace KeyLife.win
                 moving = false;
             }
             ff.ChangeSize();
+            ff.Dispose();
         }
 
         // 現在登録されているコマンドリストの

@@ -379,12 +379,12 @@ namespace KeyLife.win
 		{
 			string tmpStr = string.Empty;
 			tmpStr = CheckInputData ( OpacityTxt.Text, 100, 0 );
-			// Caret is set before Text is replaced; assigning Text moves the caret back to the
-			// start.
-			OpacityTxt.Select ( 3, 0 );
 			// Assigning Text raises TextChanged again; this only settles because AdjustInputNum
 			// returns a value it leaves unchanged on a second pass.
 			OpacityTxt.Text = tmpStr;
+			// Caret is set after Text is replaced, since assigning Text moves the caret back to
+			// the start.
+			OpacityTxt.Select ( 3, 0 );
 		}
 		
 		// --------------------------------------------------------------

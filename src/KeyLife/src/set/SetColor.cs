@@ -31,8 +31,9 @@ namespace KeyLife.src.set
             return this.colorDef;
         }
         /// <summary>
-        /// Accepts only hex text whose value lies in 0..0xFFFFFF; empty, null, non-hex or
-        /// overflowing text makes Convert throw, which is caught and reported as false.
+        /// Accepts only hex text whose value lies in 0..0xFFFFFF; empty, non-hex or overflowing
+        /// text makes Convert throw, which is caught and reported as false. Null, which Convert
+        /// reads as 0, is refused too.
         /// </summary>
         public bool setdataCheck(string setDataStr)
         {
@@ -41,7 +42,7 @@ namespace KeyLife.src.set
             {
                 //int型に色を変換(16進数)
                 int cl = Convert.ToInt32(setDataStr, 16);
-                if ((0x00 <= cl) && (cl <= 0xFFFFFF))
+                if ((setDataStr != null) && (0x00 <= cl) && (cl <= 0xFFFFFF))
                 {
                     flg = true;
                 }

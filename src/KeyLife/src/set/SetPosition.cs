@@ -150,6 +150,9 @@ namespace KeyLife.src.set
 			posX = workAreaWidth - winWidth;
 			// Example: a 1920 by 1040 work area, width 300 and height 200 give 1620, 840.
 			posY = workAreaHeight - winHeight;
+			//作業領域の位置(上・左のタスクバー、サブモニタ)を足す
+			posX += System.Windows.Forms.Screen.GetWorkingArea(fs.mw).X;
+			posY += System.Windows.Forms.Screen.GetWorkingArea(fs.mw).Y;
         }
 
 
@@ -207,6 +210,9 @@ namespace KeyLife.src.set
                 default:
                     break;
             }
+			//作業領域の位置(上・左のタスクバー、サブモニタ)を足す
+			posX += System.Windows.Forms.Screen.GetWorkingArea(fs.mw).X;
+			posY += System.Windows.Forms.Screen.GetWorkingArea(fs.mw).Y;
         }
 
         /// <summary>
