@@ -98,7 +98,7 @@ public class LauncherTests : TestBase
         mw.Location = new Point(33, 44);
         Call(mw, "OnResizeEnd", EventArgs.Empty);
         Assert.Equal("33,44", SettingFacade.nowSetInfo.posStr);
-        Assert.True(SettingFacade.nowSetInfo.randomPosition);
+        Assert.True(SettingFacade.nowSetInfo.freePosition);
 
         // Mono's X11 moves raise no ResizeEnd: closing keeps where the bar stands all the same.
         mw.Location = new Point(55, 66);

@@ -96,7 +96,7 @@ namespace KeyLife.src
             using (SettingFacade sf = new SettingFacade())
             {
                 SettingFacade.nowSetInfo.posStr = "Free";
-                SettingFacade.nowSetInfo.randomPosition = true;
+                SettingFacade.nowSetInfo.freePosition = true;
                 new SetPosition(sf).setData(SettingFacade.nowSetInfo);
             }
         }

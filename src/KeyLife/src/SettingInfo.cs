@@ -24,7 +24,7 @@ namespace KeyLife.src
         /// Set by SetPosition.setData: true when posX and posY are free coordinates, false for a
         /// preset position.
         /// </summary>
-        public bool randomPosition = false;                 //true:自分で編集したポジション false:プリセットされたポジション
+        public bool freePosition = false;                   //true:自分で編集したポジション false:プリセットされたポジション
         public int posX = 0;
         public int posY = 0;
 

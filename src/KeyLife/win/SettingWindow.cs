@@ -66,8 +66,8 @@ namespace KeyLife.win
 			string posStr = si.posStr;
 			this.HotKeytextBox.Text = si.hotkeyStr;
 			this.OpacityTxt.Text = si.transStr;
-			// Random positioning overrides the stored position text with "Free".
-			if( si.randomPosition )
+			// A free position overrides the stored position text with "Free".
+			if( si.freePosition )
 			{
 				this.DispPositionComboBox.Enabled = false;
 				this.DispPositionlabel.Enabled = false;
@@ -103,7 +103,7 @@ namespace KeyLife.win
 				si.hotkeyStr = HotKeytextBox.Text;
 				si.transStr = OpacityTxt.Text;
 				si.posStr = DispPositionComboBox.Text;
-				si.randomPosition = DispPositionDefcheckBox.Checked;
+				si.freePosition = DispPositionDefcheckBox.Checked;
 				// Masks off the alpha byte so only RGB is saved, e.g. opaque red 0xFFFF0000
 				// becomes 0xFF0000 and is stored as "FF0000".
 				int icolor = ColorSetBtn.BackColor.ToArgb() & 0xFFFFFF ;

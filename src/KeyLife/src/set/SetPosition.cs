@@ -20,7 +20,7 @@ namespace KeyLife.src.set
 
         /// <summary>
         /// "Free" is accepted here but isFixDispPos does not list it, so setData treats it as free
-        /// text, which then fails to parse unless randomPosition is set.
+        /// text, which then fails to parse unless freePosition is set.
         /// </summary>
         public bool setdataCheck(string setDataStr)
         {
@@ -85,9 +85,9 @@ namespace KeyLife.src.set
 			}
             else
             {
-                if (si.randomPosition)
+                if (si.freePosition)
                 {
-                    // With randomPosition set, the window's current location is kept and posStr is
+                    // With freePosition set, the window's current location is kept and posStr is
                     // ignored.
                     getNowDispPos(out outPosX, out outPosY);
                 }
@@ -113,8 +113,8 @@ namespace KeyLife.src.set
 
             //構造体に設定する
             si.posStr = posStr;
-            // After this, randomPosition is true only when free coordinates were kept.
-            si.randomPosition = !isFixDisp;
+            // After this, freePosition is true only when free coordinates were kept.
+            si.freePosition = !isFixDisp;
 			si.posX = outPosX;
 			si.posY = outPosY;
 		}
