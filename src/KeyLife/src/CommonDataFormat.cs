@@ -55,14 +55,14 @@ namespace KeyLife.src
         addCmdDataFormat(List<DataCommon.ListItemFull> cmdFullList,
                          ref List<String>              AddCmd)
         {
-            foreach(DataCommon.ListItemFull moji in cmdFullList)
+            foreach(DataCommon.ListItemFull item in cmdFullList)
             {
                 AddCmd.Add("<");
                 // Each command becomes a block of lines: "<", number, command and path entries,
                 // then "/>".
-                AddCmd.Add(DataCommon.COM_SPACE + DataCommon.NUMBER + "=" + moji.Num);
-                AddCmd.Add(DataCommon.COM_SPACE + DataCommon.COMMAND + "=" + moji.Command);
-                AddCmd.Add(DataCommon.COM_SPACE + DataCommon.PATH + "=" + moji.Path);
+                AddCmd.Add(DataCommon.COM_SPACE + DataCommon.NUMBER + "=" + item.Num);
+                AddCmd.Add(DataCommon.COM_SPACE + DataCommon.COMMAND + "=" + item.Command);
+                AddCmd.Add(DataCommon.COM_SPACE + DataCommon.PATH + "=" + item.Path);
                 AddCmd.Add("/>");
             }
         }

@@ -291,7 +291,7 @@ namespace KeyLife.src
         /// </summary>
         /// <param name="readData"></param>
         /// <param name="cmdListALL"></param>
-        private void getCmdListFull(List<string> redData, ref List<DataCommon.ListItemFull> cmdListALL)
+        private void getCmdListFull(List<string> readData, ref List<DataCommon.ListItemFull> cmdListALL)
         {
 			DataCommon.ListItemFull stCmdListFull;
 			stCmdListFull = new DataCommon.ListItemFull();
@@ -300,9 +300,9 @@ namespace KeyLife.src
 			string num_getTmp = string.Empty;
 			string cmd_getTmp = string.Empty;
 			string pth_getTmp = string.Empty;
-			for (int i = 0; i < redData.Count; i++)
+			for (int i = 0; i < readData.Count; i++)
 			{
-				string sLine = redData[i];
+				string sLine = readData[i];
 
 				// A line holding "/>" closes a block; keys gathered since the last close make one
 				// item, and empty values stay empty strings.

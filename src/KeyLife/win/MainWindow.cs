@@ -211,9 +211,9 @@ namespace KeyLife.win
             // Replaces the autocomplete list completely so removed commands drop out.
             InputBox.AutoCompleteCustomSource.Clear();
 
-            foreach (DataCommon.SubCmdListItem mojiretsu in entrylist)
+            foreach (DataCommon.SubCmdListItem item in entrylist)
             {
-                InputBox.AutoCompleteCustomSource.Add(mojiretsu.Command);
+                InputBox.AutoCompleteCustomSource.Add(item.Command);
             }
         }
 

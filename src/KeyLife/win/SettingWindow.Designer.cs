@@ -171,7 +171,7 @@ namespace KeyLife.win
 			this.ColorSetBtn.Size = new System.Drawing.Size(44, 19);
 			this.ColorSetBtn.TabIndex = 18;
 			this.ColorSetBtn.UseVisualStyleBackColor = true;
-			this.ColorSetBtn.Click += new System.EventHandler(this.button1_Click);
+			this.ColorSetBtn.Click += new System.EventHandler(this.ColorSetBtn_Click);
 			// 
 			// DispPositionDefcheckBox
 			// 

@@ -437,7 +437,7 @@ namespace KeyLife.win
 			e.SuppressKeyPress = true;
 		}
 
-		void button1_Click(object sender, EventArgs e)
+		void ColorSetBtn_Click(object sender, EventArgs e)
 		{
 			colorDialog.Color = ColorSetBtn.BackColor;
 			if( colorDialog.ShowDialog() == DialogResult.OK)
