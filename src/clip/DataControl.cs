@@ -204,10 +204,8 @@ namespace clip
             // 1200 characters keep 1000.
             if (inData.Length > ContentsDataMax)
             {
-                string strContentsDataMax = ContentsDataMax.ToString();
-
                 System.Windows.Forms.MessageBox.Show(
-                    strContentsDataMax + "文字を越えています。\n" +
+                    ContentsDataMax.ToString() + "文字を越えています。\n" +
                     ContentsDataMax.ToString() + "文字を越える文字列は切り捨てます。"
                     );
 

@@ -69,13 +69,12 @@ namespace KeyLife.src
         {
             DataCommon.ListItemFull stList;
             stList = new DataCommon.ListItemFull();
-            List<string> eLines = new List<string>();
 
             //MainCmdListへの登録
             string savePath = getSavePathStr(cmdPath);
             // Num is the count before adding, but the list is sorted next and Num is rewritten on
             // save, so it does not stay an index.
-            setAddDataStruct(MainCmdList.Count, cmd.ToString(), savePath.ToString(), ref stList);
+            setAddDataStruct(MainCmdList.Count, cmd, savePath, ref stList);
 			MainCmdList.Add(stList);
 			// The sort must follow every add or change, because searchCommand's halving step
 			// assumes sorted order.
@@ -112,7 +111,7 @@ namespace KeyLife.src
 
             //MainCmdListへの登録
             string savePath = getSavePathStr(cmdPath);
-            setAddDataStruct(index, chgCmd.ToString(), savePath.ToString(), ref stList);
+            setAddDataStruct(index, chgCmd, savePath, ref stList);
             // Replacing in place breaks sort order until the sort below runs.
             MainCmdList[index] = stList;
 

@@ -121,19 +121,18 @@ namespace KeyLife.win
         base.WndProc(ref message);
         // The base runs first so the hit-test result that FormDragMove reads is already filled in.
         if (message.Msg == DataCommon.WM_HOTKEY
-            && (int)(IntPtr)message.WParam == DataCommon.HOTKEY_ID)
+            && (int)message.WParam == DataCommon.HOTKEY_ID)
         {        
-            MainWindow mtObj  = this;
-            if (mtObj.Visible)
+            if (this.Visible)
             {
-                mtObj.Hide();
+                this.Hide();
                 // Resets the colors so an error left in the box is not shown in red next time.
                 setInputBox(Color.Black, Color.White);     // テキストボックスの表示色を変更
             }
             else
             {
-                mtObj.Show();
-                mtObj.Activate();
+                this.Show();
+                this.Activate();
             }
         }
 

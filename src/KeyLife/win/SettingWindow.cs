@@ -377,11 +377,9 @@ namespace KeyLife.win
 		// --------------------------------------------------------------
 		void OpacityTxt_TextChanged ( object sender, EventArgs e )
 		{
-			string tmpStr = string.Empty;
-			tmpStr = CheckInputData ( OpacityTxt.Text, 100, 0 );
 			// Assigning Text raises TextChanged again; this only settles because AdjustInputNum
 			// returns a value it leaves unchanged on a second pass.
-			OpacityTxt.Text = tmpStr;
+			OpacityTxt.Text = CheckInputData ( OpacityTxt.Text, 100, 0 );
 			// Caret is set after Text is replaced, since assigning Text moves the caret back to
 			// the start.
 			OpacityTxt.Select ( 3, 0 );
