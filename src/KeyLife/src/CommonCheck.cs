@@ -46,12 +46,12 @@ namespace KeyLife.src
 
             //数字チェック
             //数字以外が押下されたら、キー入力を無視する
-            if (48 <= Key.KeyValue && Key.KeyValue <= 57)
+            if ((int)Keys.D0 <= Key.KeyValue && Key.KeyValue <= (int)Keys.D9)
             {
                 rc = true;
             }
 
-            if(96 <= Key.KeyValue && Key.KeyValue <= 105){
+            if((int)Keys.NumPad0 <= Key.KeyValue && Key.KeyValue <= (int)Keys.NumPad9){
                 rc = true;
             }
 
@@ -72,13 +72,13 @@ namespace KeyLife.src
             switch (Key.KeyValue)
             {
                 //バックスペース
-                case 8:
+                case (int)Keys.Back:
                 //Tab
-                case 9:
+                case (int)Keys.Tab:
                 //Enter
-                case 13:
+                case (int)Keys.Enter:
                 //Delete
-                case 46:
+                case (int)Keys.Delete:
                     rc = true;
                     break;
                 default:
@@ -99,7 +99,7 @@ namespace KeyLife.src
             bool rc = false;
 
             //英字チェック
-            if (65 <= Key.KeyValue && Key.KeyValue <= 90)
+            if ((int)Keys.A <= Key.KeyValue && Key.KeyValue <= (int)Keys.Z)
             {
                 rc = true;
             }
@@ -126,15 +126,15 @@ namespace KeyLife.src
                 switch (Key.KeyValue)
                 {
                     //"
-                    case 50:
+                    case (int)Keys.D2:
                     //*
-                    case 186:
+                    case (int)Keys.Oem1:
                     //<
-                    case 188:
+                    case (int)Keys.Oemcomma:
                     //>
-                    case 190:
+                    case (int)Keys.OemPeriod:
                     //|
-                    case 220:
+                    case (int)Keys.Oem5:
                         rc = true;
                         break;
                     default:
@@ -148,11 +148,11 @@ namespace KeyLife.src
                 switch (Key.KeyValue)
                 {
                     //:
-                    case 186:
+                    case (int)Keys.Oem1:
                     ///
-                    case 191:
+                    case (int)Keys.Oem2:
                     //\
-                    case 220:
+                    case (int)Keys.Oem5:
                         rc = true;
                         break;
                     default:

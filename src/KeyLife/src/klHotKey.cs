@@ -53,23 +53,23 @@ namespace KeyLife.src
                         break;
                     case "Space":
                         //スペースキーの仮想コード
-                        key = 0x20;
+                        key = (int)Keys.Space;
                         break;
                     case "Up":
                         //上キーの仮想コード
-                        key = 0x26;
+                        key = (int)Keys.Up;
                         break;
                     case "Down":
                         //下キーの仮想コード
-                        key = 0x28;
+                        key = (int)Keys.Down;
                         break;
                     case "Left":
                         //左キーの仮想コード
-                        key = 0x25;
+                        key = (int)Keys.Left;
                         break;
                     case "Right":
                         //右キーの仮想コード
-                        key = 0x27;
+                        key = (int)Keys.Right;
                         break;
                     default:
                         if (spName.Length == 1)
@@ -79,7 +79,7 @@ namespace KeyLife.src
                                 //0以上9以下
                                 int n = int.Parse(spName);
                                 //+48(0の仮想コード)
-                                key = 48 + n;
+                                key = (int)Keys.D0 + n;
                             }
                             else
                             {
@@ -87,7 +87,7 @@ namespace KeyLife.src
                                 if (n >= 0)
                                 {
                                     //+65(Aの仮想コード)
-                                    key = 65 + n;
+                                    key = (int)Keys.A + n;
                                 }
                             }
                         }
@@ -180,10 +180,10 @@ namespace KeyLife.src
                     break;
                 default:
                     //数値
-                    if (0x30 <= keyValue && keyValue <= 0x39)
-                    { keyName = (keyValue - 0x30).ToString(); }
+                    if ((int)Keys.D0 <= keyValue && keyValue <= (int)Keys.D9)
+                    { keyName = (keyValue - (int)Keys.D0).ToString(); }
                     //大文字
-                    if (0x41 <= keyValue && keyValue <= 0x5A)
+                    if ((int)Keys.A <= keyValue && keyValue <= (int)Keys.Z)
                     { keyName = keyCode.ToString(); }
                     // Letter keys become "A".."Z", upper case whether or not Shift is held.
                     break;

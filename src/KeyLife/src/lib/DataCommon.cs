@@ -12,7 +12,7 @@ namespace KeyLife.src.lib
 
         public const string DEF_SET_KEY = "Shift + Ctrl + K";               //ホットキー
         public const int DEF_SET_MODKEY = MOD_SHIFT | MOD_CONTROL;          //ホットキーの修飾キー
-        public const int DEF_SET_KEYCODE = 0x4B;                            //ホットキーの仮想コード(K)
+        public const int DEF_SET_KEYCODE = (int)Keys.K;                      //ホットキーの仮想コード(K)
         public const string DEF_SET_WIN_SIZE = "300";                       //ウィンドウサイズ
         public const string DEF_SET_POS = "右下";                           //表示位置
         public const string DEF_SET_COLOR = "336699";                       //背景色(16進数、数字のみ)
